@@ -46,8 +46,8 @@ public class Ani_MessageTip : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Fills only the left-aligned text. Empty button labels hide that button, but non-empty ones
-	/// are not reactivated here.
+	/// Fills only the left-aligned text. Empty button labels hide that button; labelled ones are
+	/// shown.
 	/// </summary>
 	public void SetText_Left(string ShowTxt, string Btn_NO, string Btn_GO, string go_Type, string Btn_OK)
 	{
@@ -60,6 +60,7 @@ public class Ani_MessageTip : MonoBehaviour
 		if (Btn_GO != string.Empty)
 		{
 			TM_TextGO.text = Btn_GO;
+			obj_GO.SetActive(true);
 		}
 		else
 		{
@@ -69,6 +70,7 @@ public class Ani_MessageTip : MonoBehaviour
 		if (Btn_NO != string.Empty)
 		{
 			TM_TextNO.text = Btn_NO;
+			obj_NO.SetActive(true);
 		}
 		else
 		{
@@ -78,6 +80,7 @@ public class Ani_MessageTip : MonoBehaviour
 		if (Btn_OK != string.Empty)
 		{
 			TM_TextOK.text = Btn_OK;
+			obj_OK.SetActive(true);
 		}
 		else
 		{
@@ -88,8 +91,8 @@ public class Ani_MessageTip : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Appends _nn to the close and button names so several boxes can tell their own buttons apart.
-	/// Each call appends again, so a reused box grows longer names.
+	/// Names the close object and buttons with their fixed base plus _nn, so several boxes can tell
+	/// their own buttons apart, and a reused box is renamed afresh.
 	/// </summary>
 	public void SetTextEx(string ShowTxt, string Btn_NO, string Btn_GO, string Btn_OK, string go_Type, string _nn)
 	{
@@ -97,13 +100,12 @@ public class Ani_MessageTip : MonoBehaviour
 		TM_Text_Left.text = string.Empty;
 
 		_name = _nn;
-		// ChkButtonUp matches "AllMessageCloseBTN" + _name, so the close object must start with
-		// that name.
-		obj_Close.name = obj_Close.name + _nn;
+		// ChkButtonUp matches "AllMessageCloseBTN" + _name.
+		obj_Close.name = "AllMessageCloseBTN" + _nn;
 		if (Btn_GO != string.Empty)
 		{
 			TM_TextGO.text = Btn_GO;
-			obj_GO.name = obj_GO.name + _nn; obj_GO.SetActive(true);
+			obj_GO.name = "AllMessage_GO" + _nn; obj_GO.SetActive(true);
 		}
 		else
 		{
@@ -113,7 +115,7 @@ public class Ani_MessageTip : MonoBehaviour
 		if (Btn_NO != string.Empty)
 		{
 			TM_TextNO.text = Btn_NO;
-			obj_NO.name = obj_NO.name + _nn; obj_NO.SetActive(true);
+			obj_NO.name = "AllMessage_NO" + _nn; obj_NO.SetActive(true);
 		}
 		else
 		{
@@ -123,7 +125,7 @@ public class Ani_MessageTip : MonoBehaviour
 		if (Btn_OK != string.Empty)
 		{
 			TM_TextOK.text = Btn_OK;
-			obj_OK.name = obj_OK.name + _nn; obj_OK.SetActive(true);
+			obj_OK.name = "AllMessage_OK" + _nn; obj_OK.SetActive(true);
 		}
 		else
 		{

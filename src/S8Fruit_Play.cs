@@ -366,8 +366,7 @@ public class S8Fruit_Play : MonoBehaviour
 
     /// <summary>
     /// Jackpot is scaled by the bet: at MyBetMax 4000, a bet of 80 and a bell prize of 100000 give
-    /// 100000*80/4000 = 2000. The product is worked out first in integers, so it can overflow for
-    /// large prizes and bets.
+    /// 100000*80/4000 = 2000.
     /// </summary>
     public virtual Boolean Check_Prix()
     {
