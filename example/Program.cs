@@ -16,8 +16,8 @@ while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
 	{
 		case "quit":
 			return;
-		case "wait":
-			Scene.Wait(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+		case "wait" when float.TryParse(arg, System.Globalization.CultureInfo.InvariantCulture, out float seconds):
+			Scene.Wait(seconds);
 			break;
 		case "press":
 			if (!Scene.Press(arg)) Console.WriteLine("No active, interactable button named " + arg + ".");
@@ -25,14 +25,14 @@ while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
 		case "tap":
 			if (!Scene.Tap(arg)) Console.WriteLine("Nothing to tap named " + arg + ".");
 			break;
-		case "seed":
-			UnityEngine.Random.InitState(int.Parse(arg));
+		case "seed" when int.TryParse(arg, out int seed):
+			UnityEngine.Random.InitState(seed);
 			break;
 		case "show":
 			Console.Write(Scene.Show());
 			break;
 		default:
-			Console.WriteLine("Unknown command: " + word[0]);
+			Console.WriteLine("Unknown command: " + line);
 			break;
 	}
 }

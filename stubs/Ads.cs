@@ -55,7 +55,7 @@ public class AdmobAd
 
 namespace UnityEngine.Advertisements
 {
-	public enum ShowResult { Failed, Skipped, Finished }
+	public enum ShowResult { Finished }
 
 	[System.Serializable]
 	public class ShowOptions

@@ -57,7 +57,6 @@ namespace UnityEngine
 			components.Add(transform);
 		}
 
-		public GameObject gameObject => this;
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -92,7 +91,6 @@ namespace UnityEngine
 
 		public Transform transform => gameObject.transform;
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-		public Component GetComponent(string type) => gameObject.GetComponent(type);
 	}
 
 	[System.Serializable]

@@ -121,7 +121,7 @@ namespace UnityEngine
 		public RuntimeAnimatorController runtimeAnimatorController;
 	}
 
-	public enum AudioRolloffMode { Logarithmic, Linear }
+	public enum AudioRolloffMode { Linear }
 
 	[System.Serializable]
 	public class AudioSource : Component
@@ -138,12 +138,7 @@ namespace UnityEngine
 
 	public struct Ray
 	{
-		public Vector3 origin, direction;
-
-		public Ray(Vector3 origin, Vector3 direction)
-		{
-			this.origin = origin; this.direction = direction;
-		}
+		public Vector3 origin;
 	}
 
 	public struct RaycastHit
@@ -165,7 +160,7 @@ namespace UnityEngine
 	{
 		public static Camera main => Host.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 
-		public Ray ScreenPointToRay(Vector3 position) => new Ray(position, new Vector3(0, 0, 1));
+		public Ray ScreenPointToRay(Vector3 position) => new Ray { origin = position };
 	}
 
 	public static class Physics

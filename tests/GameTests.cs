@@ -311,7 +311,7 @@ public class GameTests
 	}
 
 	[Theory]
-	[InlineData(10000, false, 1650, 111)]
+	[InlineData(10000, true, 33000, 1111)]
 	[InlineData(600000, false, 2200, 111)]
 	[InlineData(2000000, true, 330000, 11111)]
 	public void Jackpots_PayTheTiersPrizeForTheBet_ThenResetTheCounters_AndCherryGivesFiveFreeSpins(int credit, bool betMax, int prize, int firstStep)
