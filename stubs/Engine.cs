@@ -53,6 +53,7 @@ namespace UnityEngine
 		{
 			this.name = name;
 			Host.objects.Add(this);
+			// Every object carries a RectTransform, so a UI image moves like any object.
 			transform = new RectTransform { gameObject = this };
 			components.Add(transform);
 		}
