@@ -50,9 +50,8 @@ public static class Scene
 	/// </summary>
 	public static bool Press(string name)
 	{
-		Button button = Host.objects.Select(o => o.GetComponent<Button>()).FirstOrDefault(b => b && b.gameObject.name == name && b.gameObject.activeInHierarchy && b.interactable);
-		if (button == null) return false;
-		button.Click();
+		Button button = Find(name)?.GetComponent<Button>();
+		if (!button || !button.Click()) return false;
 		Host.Step();
 		return true;
 	}
