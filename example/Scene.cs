@@ -23,8 +23,7 @@ public static class Scene
 		{
 			int n = i;
 			Resources.Register("Prefabs/Ani_0" + n, () => WinAnimation(n));
-			if (n > 9) continue;
-			Resources.Register("Prefabs/WinBox0" + n, () => WinBox(n));
+			if (n <= 9) Resources.Register("Prefabs/WinBox0" + n, () => WinBox(n));
 			if (n <= 8) Resources.Register("Prefabs/Line0" + n, () => Line(n));
 		}
 

@@ -165,7 +165,8 @@ namespace UnityEngine
 		/// </summary>
 		public static void Step()
 		{
-			foreach (Component c in Live())
+			List<Component> live = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(c => c is MonoBehaviour && c.awoken).ToList();
+			foreach (Component c in live)
 			{
 				if (!c.started && c.gameObject.activeInHierarchy)
 				{
@@ -173,7 +174,7 @@ namespace UnityEngine
 					Call(c, "Start");
 				}
 			}
-			foreach (Component c in Live())
+			foreach (Component c in live)
 			{
 				if (c.started && c.gameObject.activeInHierarchy) Call(c, "Update");
 			}
@@ -182,8 +183,6 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			Input.EndFrame();
 		}
-
-		static List<Component> Live() => objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(c => c is MonoBehaviour && c.awoken).ToList();
 
 		internal static void Wake(GameObject go)
 		{

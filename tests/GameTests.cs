@@ -233,8 +233,9 @@ public class GameTests
 		Scene.Press("BTN_Play");
 		Scene.Press("BTN_Stop03");
 		Scene.Wait(0.3f);
-		Assert.Equal("304", string.Concat(Grid("MyImg00_")[2], Grid("MyImg00_")[5], Grid("MyImg00_")[8]));
-		Assert.Equal("304", string.Concat(Grid("MyImg01_")[2], Grid("MyImg01_")[5], Grid("MyImg01_")[8]));
+		string upper = Grid("MyImg00_"), lower = Grid("MyImg01_");
+		Assert.Equal("304", string.Concat(upper[2], upper[5], upper[8]));
+		Assert.Equal("304", string.Concat(lower[2], lower[5], lower[8]));
 		Assert.True(Scene.Press("BTN_Stop"));
 		Scene.Wait(0.3f);
 		Assert.Equal("303580444", Grid("MyImg00_"));
