@@ -33,6 +33,9 @@ public class Ani_MessageTip : MonoBehaviour
 
 			TM_TextNO.font = font;
 			TM_TextNO.GetComponent<Renderer>().sharedMaterial = font.material;
+
+			TM_TextOK.font = font;
+			TM_TextOK.GetComponent<Renderer>().sharedMaterial = font.material;
 		}
 	}
 

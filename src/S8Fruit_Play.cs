@@ -217,9 +217,9 @@ public class S8Fruit_Play : MonoBehaviour
                 }
                 break;
             // Manual play stays here until the player presses Score, Big or Small. Auto play banks
-            // the win right away.
+            // the win right away, as Score does.
             case "Cmp_Big_Small":
-                if (IsAutoPlay) ChangePlayFlow("Add_WinSCore");
+                if (IsAutoPlay) BTN_Score();
                 break;
             case "Add_WinSCore":
                 if (DelayTime_Chk(1.5f)) {
@@ -274,14 +274,14 @@ public class S8Fruit_Play : MonoBehaviour
             case "ExitS8Game":
                 break;
         }
-        // While the pay table is open the menu slides up 1 unit per frame until it reaches 520.
-        // When it is closed the menu jumps back to -480.
+        // While the pay table is open the menu slides up 1 unit per frame until it reaches 520 and
+        // stays there. When it is closed the menu jumps back to -480.
         if (TopMenu.rectTransform.localPosition.y < 520 && IsShowPayTable) {
             float y = TopMenu.rectTransform.localPosition.y + 1.0f;
             Vector3 v3 = TopMenu.rectTransform.localPosition;
             v3.y = y;
             TopMenu.rectTransform.localPosition = v3;
-        } else {
+        } else if (!IsShowPayTable) {
             int y = -480;
             Vector3 v3 = TopMenu.rectTransform.localPosition;
             v3.y = y;
@@ -665,6 +665,9 @@ public class S8Fruit_Play : MonoBehaviour
             Sound_Audio.clip = Cmp_Lose;
             Sound_Audio.Play();
             ChangePlayFlow("ck_BTN");
+            MyBTN_Big.interactable   = false;
+            MyBTN_Small.interactable = false;
+            MyBTN_Score.interactable = false;
             DelayTime_Zero();
         }
     }
@@ -684,6 +687,9 @@ public class S8Fruit_Play : MonoBehaviour
             Sound_Audio.clip = Cmp_Lose;
             Sound_Audio.Play();
             ChangePlayFlow("ck_BTN");
+            MyBTN_Big.interactable   = false;
+            MyBTN_Small.interactable = false;
+            MyBTN_Score.interactable = false;
             DelayTime_Zero();
         }
     }
@@ -724,6 +730,10 @@ public class S8Fruit_Play : MonoBehaviour
     public virtual void BTN_Score()
     {
         Debug.Log("Hit Down BTN_Score");
+        // Once the win is being banked it can no longer be gambled or banked again.
+        MyBTN_Big.interactable   = false;
+        MyBTN_Small.interactable = false;
+        MyBTN_Score.interactable = false;
         ChangePlayFlow("Add_WinSCore");
     }
     // ------- DoExit ---------------------------

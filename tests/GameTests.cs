@@ -268,6 +268,7 @@ public class GameTests
 		Game();
 		Spin(28);
 		Scene.Press("BTN_Score");
+		Assert.False(Scene.Press("BTN_CmpBig"));
 		Assert.True(WaitFor(() => Text("Txt_WinScore") == "189", 2));
 		Assert.Equal("9931", Text("Txt_Credit"));
 		Assert.Equal(9920, Saved());
@@ -290,6 +291,7 @@ public class GameTests
 		UnityEngine.Random.InitState(0);
 		Scene.Press("BTN_CmpSmall");
 		Assert.Equal("0", Text("Txt_WinScore"));
+		Assert.False(Scene.Press("BTN_CmpBig"));
 		Assert.True(WaitFor(() => Scene.Find("BTN_Play") != null, 2));
 		Assert.Equal("9920", Text("Txt_Credit"));
 	}
@@ -302,6 +304,7 @@ public class GameTests
 		Scene.Press("BTN_Auto");
 		Assert.False(Scene.Find("BTN_BetMax").GetComponent<Button>().interactable);
 		Assert.True(WaitFor(() => Text("Txt_Credit") == "200", 10));
+		Assert.False(Scene.Find("BTN_CmpBig").GetComponent<Button>().interactable);
 		UnityEngine.Random.InitState(0); // three spins that lose
 		Assert.True(WaitFor(() => Scene.Find("Tip") != null, 30));
 		Assert.Equal("40", Text("Txt_Credit"));
@@ -351,6 +354,8 @@ public class GameTests
 		Scene.Wait(1);
 		Assert.Null(Scene.Find("MyPrixBG"));
 		Assert.Equal(-419, Scene.Find("TopMenu").transform.localPosition.y);
+		Scene.Wait(17);
+		Assert.Equal(520, Scene.Find("TopMenu").transform.localPosition.y);
 		Scene.Press("BTN_PayTable");
 		Assert.NotNull(Scene.Find("MyPrixBG"));
 		Assert.Equal(-480, Scene.Find("TopMenu").transform.localPosition.y);
