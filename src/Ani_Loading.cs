@@ -63,7 +63,7 @@ public class Ani_Loading : MonoBehaviour
 	public bool DelayTime_Chk(float _time)
 	{
 		// Strictly later than the mark plus _time; the mark is reset by DelayTime_Zero.
-		return ((Time.time > NowTimer + _time) ? true : false);
+		return Time.time > NowTimer + _time;
 	}
 
 	public void DelayTime_Zero()

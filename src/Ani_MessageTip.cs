@@ -317,7 +317,7 @@ public class Ani_MessageTip : MonoBehaviour
 
 		// Held, released and pressed are checked in this order, so on a press frame ChkButton runs
 		// before ChkButtonDown.
-		Camera FindCa = FindCamera(); RaycastHit hit = new RaycastHit();
+		Camera FindCa = FindCamera(); RaycastHit hit;
 
 		if (Input.GetMouseButton(0))
 		{

@@ -12,17 +12,15 @@ public class GSMain : MonoBehaviour
 
 	public void Awake()
 	{
-		DontDestroyOnLoad(gameObject.transform.gameObject);
+		DontDestroyOnLoad(gameObject);
 	}
 
 	public void Start()
 	{
-		bool aa = true;
-
 		MyUnityADS = gameObject.AddComponent<UnityADS>();
 
 		// A stored balance under 80 is reset to 10000, so a player is never left unable to bet.
-		if (PlayerPrefs.HasKey("MyS8_Credit") == aa) // 先設置不存在一定不會相等!! //
+		if (PlayerPrefs.HasKey("MyS8_Credit")) // 先設置不存在一定不會相等!! //
 		{
 			GameData.MyCredit = PlayerPrefs.GetInt("MyS8_Credit");
 			if (GameData.MyCredit < 80) { GameData.MyCredit = 10000; PlayerPrefs.SetInt("MyS8_Credit", GameData.MyCredit); PlayerPrefs.Save(); }

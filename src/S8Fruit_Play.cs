@@ -108,12 +108,12 @@ public class S8Fruit_Play : MonoBehaviour
 
         // Thresholds go from low to high, so a player with over a million gets the higher limits
         // and larger jackpots. This only runs once, when the screen loads.
-        if (GameData.MyCredit > (500000)) {  // 50 萬籌碼
+        if (GameData.MyCredit > 500000) {  // 50 萬籌碼
             GameData.MyBetMax     =  4000;
             S8Data.Prix_Bell_Add  =  100000;
             S8Data.Prix_Cherry_Add = 10000;
         }
-        if (GameData.MyCredit > (1000000)) {  // 100 萬籌碼
+        if (GameData.MyCredit > 1000000) {  // 100 萬籌碼
             GameData.MyBetMax     =  7200;
             S8Data.Prix_Bell_Add  =  300000;
             S8Data.Prix_Cherry_Add = 30000;
@@ -145,7 +145,7 @@ public class S8Fruit_Play : MonoBehaviour
         for (rid = 0; rid < 8; ++rid) {
             S8Bet[rid] = 1;
             MyBet[rid].text = S8Bet[rid].ToString();
-            TotalBet += (int)S8Bet[rid] * (int)OneBet;
+            TotalBet += S8Bet[rid] * OneBet;
         }
         Txt_TotalBet.text = TotalBet.ToString();
         // Moive_y counts frames inside one symbol step: Run_Roll moves each reel 16 units per
@@ -277,14 +277,12 @@ public class S8Fruit_Play : MonoBehaviour
         // While the pay table is open the menu slides up 1 unit per frame until it reaches 520 and
         // stays there. When it is closed the menu jumps back to -480.
         if (TopMenu.rectTransform.localPosition.y < 520 && IsShowPayTable) {
-            float y = TopMenu.rectTransform.localPosition.y + 1.0f;
             Vector3 v3 = TopMenu.rectTransform.localPosition;
-            v3.y = y;
+            v3.y += 1.0f;
             TopMenu.rectTransform.localPosition = v3;
         } else if (!IsShowPayTable) {
-            int y = -480;
             Vector3 v3 = TopMenu.rectTransform.localPosition;
-            v3.y = y;
+            v3.y = -480;
             TopMenu.rectTransform.localPosition = v3;
         }
 
@@ -292,7 +290,7 @@ public class S8Fruit_Play : MonoBehaviour
         // added only once per ad.
         if (UnityAdsInfo.Ads_Flow == "ShowAds_OK") {
             UnityAdsInfo.Ads_Flow = "";
-            GameData.MyCredit += (3000);
+            GameData.MyCredit += 3000;
             Txt_Credit.text = GameData.MyCredit.ToString();
             PlayerPrefs.SetInt("MyS8_Credit", GameData.MyCredit);
             PlayerPrefs.Save();
@@ -313,7 +311,7 @@ public class S8Fruit_Play : MonoBehaviour
         for (rid = 0; rid < 8; ++rid) {
             if (S8Data.LineWin[rid] > 0)
             {
-                Instantiate((GameObject)Resources.Load("Prefabs/Line0" + (rid + 1).ToString(), typeof(GameObject)));
+                Instantiate(Resources.Load("Prefabs/Line0" + (rid + 1).ToString(), typeof(GameObject)));
                 Line_Yes = true;
             }
         }
@@ -330,13 +328,13 @@ public class S8Fruit_Play : MonoBehaviour
             Sound_Audio.Play();
             if (S8Data.LineWinType[9] <= 9)
             {
-                Instantiate((GameObject)Resources.Load("Prefabs/Ani_0" + (S8Data.LineWinType[9] + 1).ToString(), typeof(GameObject)));
+                Instantiate(Resources.Load("Prefabs/Ani_0" + (S8Data.LineWinType[9] + 1).ToString(), typeof(GameObject)));
                 S8Data.WinBlueBoxClear = 0;
             }
             if (S8Data.LineWinType[9] > 9)
             {
                 for (rid = 0; rid < 9; ++rid) {
-                    Instantiate((GameObject)Resources.Load("Prefabs/WinBox0" + (rid + 1).ToString(), typeof(GameObject)));
+                    Instantiate(Resources.Load("Prefabs/WinBox0" + (rid + 1).ToString(), typeof(GameObject)));
                     S8Data.WinBlueBoxClear = 0;
                 }
             }
@@ -348,7 +346,7 @@ public class S8Fruit_Play : MonoBehaviour
             for (rid = 0; rid < 9; ++rid) {
                 if (S8Data.Roll_WinAny7[rid] > 0)
                 {
-                    Instantiate((GameObject)Resources.Load("Prefabs/WinBox0" + (rid + 1).ToString(), typeof(GameObject)));
+                    Instantiate(Resources.Load("Prefabs/WinBox0" + (rid + 1).ToString(), typeof(GameObject)));
                     S8Data.WinBlueBoxClear = 0;
                     FreeChip_OK = true;
                 }
@@ -456,9 +454,8 @@ public class S8Fruit_Play : MonoBehaviour
         for (rid = 0; rid < 9; ++rid) {
             if ((Moive_y > 0) && (IsCanRun[rid] < 2) )
             {
-                float PosY = MyImg00[rid].rectTransform.localPosition.y - 16;
                 Vector3 v3 = MyImg00[rid].rectTransform.localPosition;
-                v3.y = PosY;
+                v3.y -= 16;
                 MyImg00[rid].rectTransform.localPosition = v3;
             }
         }
@@ -512,9 +509,8 @@ public class S8Fruit_Play : MonoBehaviour
         {
             if ((Moive_y > 0) && (IsCanRun[rid] < 2) )
             {
-                float PosY = MyImg00[rid].rectTransform.localPosition.y - 16;
                 Vector3 v3 = MyImg00[rid].rectTransform.localPosition;
-                v3.y = PosY;
+                v3.y -= 16;
                 MyImg00[rid].rectTransform.localPosition = v3;
             }
         }
@@ -565,10 +561,8 @@ public class S8Fruit_Play : MonoBehaviour
 
     public virtual Boolean DelayTime_Chk(float _time)
     {
-        // t is never read. The check compares against a start time set by DelayTime_Zero, so each
-        // state that waits must reset the timer before it starts waiting, or the wait finishes at
-        // once.
-        int t = (int)(Mathf.Floor(NowTimer + _time - Time.time) + 1);
+        // The check compares against a start time set by DelayTime_Zero, so each state that waits
+        // must reset the timer before it starts waiting, or the wait finishes at once.
         if (Time.time > NowTimer + _time) return true; else return false;
     }
 
@@ -627,17 +621,15 @@ public class S8Fruit_Play : MonoBehaviour
         Debug.Log("Hit Down BTN_SoundOff");
         IsSoundOff = !IsSoundOff;
         if (IsSoundOff) {
-            float a = 1;
             Color color = MyBTN_SoundOff.image.color;
-            color.a = a;
+            color.a = 1;
             MyBTN_SoundOff.image.color = color;
             Roll_Audio.volume = 0;
             Sound_Audio.volume = 0;
             Sound_Audio1.volume = 0;
         } else {
-            float a = 0;
             Color color = MyBTN_SoundOff.image.color;
-            color.a = a;
+            color.a = 0;
             MyBTN_SoundOff.image.color = color;
             Roll_Audio.volume = 1;
             Sound_Audio.volume = 1;
@@ -755,14 +747,14 @@ public class S8Fruit_Play : MonoBehaviour
         Debug.Log("Hit Down BTN_BetOne");
         // Raises every line by one each press and goes back to 1 per line once the total has
         // reached MyBetMax. With OneBet 10 and 8 lines, each press adds 80.
-        if ((TotalBet)  >= GameData.MyBetMax)
+        if (TotalBet >= GameData.MyBetMax)
         {
             TotalBet = 0;
             for (int rid = 0; rid < 8; ++rid)
             {
                 S8Bet[rid] = 1;
                 MyBet[rid].text = S8Bet[rid].ToString();
-                TotalBet += (int)S8Bet[rid] * (int)OneBet;
+                TotalBet += S8Bet[rid] * OneBet;
             }
         }
         else
@@ -771,7 +763,7 @@ public class S8Fruit_Play : MonoBehaviour
             for (int rid = 0; rid < 8; ++rid) {
                 S8Bet[rid] = S8Bet[rid]+1;
                 MyBet[rid].text = S8Bet[rid].ToString();
-                TotalBet += (int)S8Bet[rid] * (int)OneBet;
+                TotalBet += S8Bet[rid] * OneBet;
             }
         }
         Txt_TotalBet.text = TotalBet.ToString();
@@ -786,7 +778,7 @@ public class S8Fruit_Play : MonoBehaviour
             // Integer division: MyBetMax 4000 gives 50 per line, for a total of exactly 4000.
             S8Bet[rid] = GameData.MyBetMax / 8 / OneBet;
             MyBet[rid].text = S8Bet[rid].ToString();
-            TotalBet += (int)S8Bet[rid] * (int)OneBet;
+            TotalBet += S8Bet[rid] * OneBet;
         }
         Txt_TotalBet.text = TotalBet.ToString();
     }
@@ -798,28 +790,24 @@ public class S8Fruit_Play : MonoBehaviour
         IsAutoPlay = !IsAutoPlay;
 
         if (IsAutoPlay) {
-            Color newCol = Color.gray;
             ColorBlock colors = MyBTN_BetMax.colors;
-            colors.normalColor = newCol;
+            colors.normalColor = Color.gray;
             MyBTN_BetMax.colors = colors;
 
-            newCol = Color.gray;
             colors = MyBTN_BetOne.colors;
-            colors.normalColor = newCol;
+            colors.normalColor = Color.gray;
             MyBTN_BetOne.colors = colors;
             MyBTN_BetMax.interactable = false;
             MyBTN_BetOne.interactable = false;
             MyBTN_Auto.gameObject.SetActive(false);
             MyBTN_AutoIng.gameObject.SetActive(true);
         } else {
-            Color newCol = Color.white;
             ColorBlock colors = MyBTN_BetMax.colors;
-            colors.normalColor = newCol;
+            colors.normalColor = Color.white;
             MyBTN_BetMax.colors = colors;
 
-            newCol = Color.white;
             colors = MyBTN_BetOne.colors;
-            colors.normalColor = newCol;
+            colors.normalColor = Color.white;
             MyBTN_BetOne.colors = colors;
             MyBTN_BetMax.interactable = true;
             MyBTN_BetOne.interactable = true;

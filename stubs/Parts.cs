@@ -217,11 +217,6 @@ namespace UnityEngine
 		public static float deltaTime = 1f / 60;
 	}
 
-	public static class Mathf
-	{
-		public static float Floor(float f) => (float)Math.Floor(f);
-	}
-
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
