@@ -48,14 +48,14 @@ public class Ani_Loading : MonoBehaviour
 				AdmobAd.Instance().ShowInterstitialAd();// 顯示廣告的副程式 不一定要在載入時呼叫//
 			}
 
-			GameData.GameMemu = Instantiate(Resources.Load("Prefabs/Lobby/GameMenu")) as GameObject;
+			GameData.GameMenu = Instantiate(Resources.Load("Prefabs/Lobby/GameMenu")) as GameObject;
 			Destroy(gameObject);
 		}
 
 		// On later visits no ad is awaited; the menu opens after about 3.3 s.
 		if ((showcnt > 10) && (GameData.IsHaveSet))
 		{
-			GameData.GameMemu = Instantiate(Resources.Load("Prefabs/Lobby/GameMenu")) as GameObject;
+			GameData.GameMenu = Instantiate(Resources.Load("Prefabs/Lobby/GameMenu")) as GameObject;
 			Destroy(gameObject);
 		}
 

@@ -43,9 +43,9 @@ public class Ani_MessageTip : MonoBehaviour
 	/// Handles one message box; buttons are matched by object name, so each button name must stay
 	/// unique per box.
 	/// </summary>
-	public void SetTM_TextColor(Color cc)
+	public void SetTM_TextColor(Color color)
 	{
-		TM_Text.color = cc;
+		TM_Text.color = color;
 	}
 
 	/// <summary>
@@ -306,22 +306,22 @@ public class Ani_MessageTip : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Closing is forced every frame while NeedColseTipBox stays true.
+	/// Closing is forced every frame while NeedCloseTipBox stays true.
 	/// </summary>
 	public void Update()
 	{
-		if (GameData.NeedColseTipBox)
+		if (GameData.NeedCloseTipBox)
 		{
 			CloseBox();
 		}
 
 		// Held, released and pressed are checked in this order, so on a press frame ChkButton runs
 		// before ChkButtonDown.
-		Camera FindCa = FindCamera(); RaycastHit hit;
+		Camera cam = FindCamera(); RaycastHit hit;
 
 		if (Input.GetMouseButton(0))
 		{
-			Ray ray = FindCa.ScreenPointToRay(Input.mousePosition);
+			Ray ray = cam.ScreenPointToRay(Input.mousePosition);
 			// Only colliders within 1000 units are hit.
 			if (Physics.Raycast(ray, out hit, 1000))
 			{
@@ -332,7 +332,7 @@ public class Ani_MessageTip : MonoBehaviour
 
 		if (Input.GetMouseButtonUp(0))
 		{
-			Ray ray = FindCa.ScreenPointToRay(Input.mousePosition);
+			Ray ray = cam.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out hit, 1000))
 			{
 				hitGameObjectName = hit.collider.gameObject.name;
@@ -342,7 +342,7 @@ public class Ani_MessageTip : MonoBehaviour
 
 		if (Input.GetMouseButtonDown(0))
 		{
-			Ray ray = FindCa.ScreenPointToRay(Input.mousePosition);
+			Ray ray = cam.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out hit, 1000))
 			{
 				hitGameObjectName = hit.collider.gameObject.name;

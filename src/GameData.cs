@@ -9,14 +9,14 @@ public class GameData : MonoBehaviour
 	/// </summary>
 	public static bool IsHaveSet;
 	public static string GameVer = "V1.00.b1";
-	public static GameObject GameMemu;
+	public static GameObject GameMenu;
 	public static int LanguageMode;
 	/// <summary>
 	/// Default starting credit; GSMain also restores this value when a saved balance is below 80.
 	/// </summary>
 	public static int MyCredit = 10000;
 	public static int MyBetMax = 1600;
-	public static bool NeedColseTipBox;
+	public static bool NeedCloseTipBox;
 
 	public void Start()
 	{

@@ -47,7 +47,7 @@ public class S8Fruit_Play : MonoBehaviour
     private int TotalBet;
     private int OneBet = 10;
 
-    int Moive_y = 14;
+    int Move_y = 14;
     private Boolean IsAutoPlay;
 
     /// <summary>
@@ -148,10 +148,10 @@ public class S8Fruit_Play : MonoBehaviour
             TotalBet += S8Bet[rid] * OneBet;
         }
         Txt_TotalBet.text = TotalBet.ToString();
-        // Moive_y counts frames inside one symbol step: Run_Roll moves each reel 16 units per
+        // Move_y counts frames inside one symbol step: Run_Roll moves each reel 16 units per
         // frame and swaps symbols when it reaches 0, then reloads 7, so a step covers 7 frames,
         // 112 units, the same as PosY_Up.
-        Moive_y = 7;
+        Move_y = 7;
         Txt_Credit.text = GameData.MyCredit.ToString();
     } // Start ....
  
@@ -452,17 +452,17 @@ public class S8Fruit_Play : MonoBehaviour
     {
         int rid; 
         for (rid = 0; rid < 9; ++rid) {
-            if ((Moive_y > 0) && (IsCanRun[rid] < 2) )
+            if ((Move_y > 0) && (IsCanRun[rid] < 2) )
             {
                 Vector3 v3 = MyImg00[rid].rectTransform.localPosition;
                 v3.y -= 16;
                 MyImg00[rid].rectTransform.localPosition = v3;
             }
         }
-        Moive_y--;
-        if (Moive_y == 0)
+        Move_y--;
+        if (Move_y == 0)
         {
-            Moive_y = 7;
+            Move_y = 7;
             for (rid = 0; rid < 9; ++rid)
             {
                 // While the random count lasts, the symbol shown at the top drops down into
@@ -507,7 +507,7 @@ public class S8Fruit_Play : MonoBehaviour
         int rid;
         for (rid = 0; rid < 9; ++rid)
         {
-            if ((Moive_y > 0) && (IsCanRun[rid] < 2) )
+            if ((Move_y > 0) && (IsCanRun[rid] < 2) )
             {
                 Vector3 v3 = MyImg00[rid].rectTransform.localPosition;
                 v3.y -= 16;
@@ -515,10 +515,10 @@ public class S8Fruit_Play : MonoBehaviour
             }
         }
 
-        Moive_y--;
-        if (Moive_y == 0)
+        Move_y--;
+        if (Move_y == 0)
         {
-            Moive_y = 7;
+            Move_y = 7;
 
             for (rid = 0; rid < 9; ++rid)
             {

@@ -26,7 +26,7 @@ public class GameTests
 		GameData.LanguageMode = 0;
 		GameData.MyCredit = 10000;
 		GameData.MyBetMax = 1600;
-		GameData.NeedColseTipBox = false;
+		GameData.NeedCloseTipBox = false;
 		S8Data.Prix_Bell_Cnt = S8Data.Prix_Cherry_Cnt = S8Data.FreeTimes = 0;
 		S8Fruit_Play.PlayFlow_A = "Nothing";
 		AdmobInfo.IsAdInterstitial = UnityAdsInfo.Ads_Flow = string.Empty;
@@ -476,7 +476,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void MessageBox_NoAndCloseAndNeedColseTipBox_CloseIt()
+	public void MessageBox_NoAndCloseAndNeedCloseTipBox_CloseIt()
 	{
 		Start();
 		Box().SetText("Message", "No", "Yes", string.Empty, "AdsPoint");
@@ -486,7 +486,7 @@ public class GameTests
 		Scene.Tap("AllMessageCloseBTN");
 		Assert.Null(Scene.Find("Tip"));
 		Box();
-		GameData.NeedColseTipBox = true;
+		GameData.NeedCloseTipBox = true;
 		Host.Step();
 		Assert.Null(Scene.Find("Tip"));
 		Assert.Equal(10000, Saved());
