@@ -665,7 +665,7 @@ public class S8Fruit_Play : MonoBehaviour
     }
     public virtual void BTN_CmpSmall()
     {
-        Debug.Log("Hit Down BTN_CmpBig");
+        Debug.Log("Hit Down BTN_CmpSmall");
         if ( UnityEngine.Random.Range(0,14) < 7 ) {
             S8Data.WinScore *= 2;
             NeedAddScore *= 2;
