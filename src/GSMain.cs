@@ -20,7 +20,7 @@ public class GSMain : MonoBehaviour
 		MyUnityADS = gameObject.AddComponent<UnityADS>();
 
 		// A stored balance under 80 is reset to 10000, so a player is never left unable to bet.
-		if (PlayerPrefs.HasKey("MyS8_Credit")) // 先設置不存在一定不會相等!! //
+		if (PlayerPrefs.HasKey("MyS8_Credit"))
 		{
 			GameData.MyCredit = PlayerPrefs.GetInt("MyS8_Credit");
 			if (GameData.MyCredit < 80) { GameData.MyCredit = 10000; PlayerPrefs.SetInt("MyS8_Credit", GameData.MyCredit); PlayerPrefs.Save(); }

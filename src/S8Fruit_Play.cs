@@ -563,7 +563,7 @@ public class S8Fruit_Play : MonoBehaviour
     {
         // The check compares against a start time set by DelayTime_Zero, so each state that waits
         // must reset the timer before it starts waiting, or the wait finishes at once.
-        if (Time.time > NowTimer + _time) return true; else return false;
+        return Time.time > NowTimer + _time;
     }
 
     public virtual void DelayTime_Zero() => NowTimer = Time.time;
